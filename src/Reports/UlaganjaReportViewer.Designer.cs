@@ -1,0 +1,51 @@
+namespace ValtaTor.Reports
+{
+    partial class UlaganjaReportViewer
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
+            this.rv_ulaganja = new Microsoft.Reporting.WinForms.ReportViewer();
+            this.SuspendLayout();
+            // 
+            // rv_ulaganja
+            // 
+            this.rv_ulaganja.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            reportDataSource1.Name = "DataSet1";
+            reportDataSource1.Value = null;
+            this.rv_ulaganja.LocalReport.DataSources.Add(reportDataSource1);
+            this.rv_ulaganja.LocalReport.ReportEmbeddedResource = "ValtaTor.Reports.UlaganjaReport.rdlc";
+            this.rv_ulaganja.Location = new System.Drawing.Point(12, 12);
+            this.rv_ulaganja.Name = "rv_ulaganja";
+            this.rv_ulaganja.Size = new System.Drawing.Size(717, 506);
+            this.rv_ulaganja.TabIndex = 0;
+            // 
+            // UlaganjaReportViewer
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(741, 530);
+            this.Controls.Add(this.rv_ulaganja);
+            this.Name = "UlaganjaReportViewer";
+            this.Text = "UlaganjaReportViewer";
+            this.Load += new System.EventHandler(this.UlaganjaReportViewer_Load);
+            this.ResumeLayout(false);
+
+        }
+
+        private Microsoft.Reporting.WinForms.ReportViewer rv_ulaganja;
+    }
+}
