@@ -1,6 +1,6 @@
-using SELVAROData;
-using SELVAROData.Popis;
-using SELVAROData.Zadaci;
+using MSWData;
+using MSWData.Popis;
+using MSWData.Zadaci;
 using ValtaTor;
 using System;
 using System.Collections.Generic;
@@ -70,7 +70,7 @@ namespace ValtaTor
             apop = new AktivniPopisi();
 
             // Polling only starts in loadData, once the grid has a data source.
-            cpoller = new SELVAROData.Popis.PopisChangePoller(true, true, true, true, 1);
+            cpoller = new MSWData.Popis.PopisChangePoller(true, true, true, true, 1);
         }
 
         /// <summary>

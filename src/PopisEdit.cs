@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SM = SELVAROData.AAA.Security;
 
 namespace ValtaTor
 {

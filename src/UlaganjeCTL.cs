@@ -63,6 +63,7 @@ namespace ValtaTor
         private System.Windows.Forms.Label lbl_status;
         private System.Windows.Forms.Label lbl_lzapocet;
         private System.Windows.Forms.Label lbl_zapocet;
+        private System.Windows.Forms.Label lbl_updateStatus;
         private ValtaTor.StanicaColumn stanica;
         private System.Windows.Forms.DataGridViewCheckBoxColumn col_aktivna;
         private System.Windows.Forms.DataGridViewTextBoxColumn Prijema;
@@ -221,12 +222,17 @@ namespace ValtaTor
                     if ((mask & UlaganjeChangePoller.CHANGED_ENTITY.PRIJEMI) == UlaganjeChangePoller.CHANGED_ENTITY.PRIJEMI)
                     {
                         refreshUpdateStatus("Osvežavaju se prijemi...");
+                        if (args.prIDs != null)
+                        {
+                            //UI THREAD!!!
+                            this.Invoke(new syncPrijemiDelg(aulg.syncPrijemi), args.prIDs, args.PRlinecount);
+                            brIspDobs.AddRange(((BindingList<UlaganjeAgregat>)rgv_ulaganja.DataSource)
+                                .Where(u => args.prIDs.Contains(u.PriDobID.Value))
+                                .Select(u => u.brojIsporukeDobavljaca));
+                        }
                     }
 
-
-
-                    // The list is created empty just above, so refreshGridRows currently does
-                    // nothing with it.
+                    // The rows of the synced deliveries are repainted with their new data.
                     if (brIspDobs != null)
                         refreshGridRows(brIspDobs);
 
@@ -276,7 +282,7 @@ namespace ValtaTor
                     {
                         foreach (Telerik.WinControls.UI.GridViewRowInfo row in rgv_ulaganja.Rows)
                         {
-                            string brIspDob = (string)row.Cells["brojIsporukeDobavljaca"].Value;
+                            string brIspDob = (string)row.Cells["col_brojIsporukeDob"].Value;
 
                             if (brIspDobs != null && brIspDobs.Contains(brIspDob))
                             {
@@ -716,6 +722,16 @@ namespace ValtaTor
 
         private void refreshUpdateStatus(string message)
         {
+            // As in PopisCTL: the poller's thread posts the text to the UI thread.
+            if (lbl_updateStatus.InvokeRequired)
+            {
+                refreshUpdateStatusDelg del = new refreshUpdateStatusDelg(refreshUpdateStatus);
+                this.BeginInvoke(del, new object[] { message });
+            }
+            else
+            {
+                lbl_updateStatus.Text = message;
+            }
         }
 
 
@@ -815,6 +831,7 @@ namespace ValtaTor
             this.rmi_pregledUlaganjaLinija = new Telerik.WinControls.UI.RadMenuItem();
             this.rmi_pregledDetalji = new Telerik.WinControls.UI.RadMenuItem();
             this.btn_zakljuci = new System.Windows.Forms.Button();
+            this.lbl_updateStatus = new System.Windows.Forms.Label();
             this.cb_popisSelect = new System.Windows.Forms.ComboBox();
             this.flp_popisData = new System.Windows.Forms.FlowLayoutPanel();
             this.lbl_lnaziv = new System.Windows.Forms.Label();
@@ -956,6 +973,7 @@ namespace ValtaTor
             // 
             this.splitPanel2.Controls.Add(this.btn_akcije);
             this.splitPanel2.Controls.Add(this.btn_zakljuci);
+            this.splitPanel2.Controls.Add(this.lbl_updateStatus);
             this.splitPanel2.Controls.Add(this.cb_popisSelect);
             this.splitPanel2.Controls.Add(this.flp_popisData);
             this.splitPanel2.Controls.Add(this.sc_popisLista);
@@ -1019,6 +1037,15 @@ namespace ValtaTor
             this.btn_zakljuci.Text = "Zaključi ulaganje";
             this.btn_zakljuci.UseVisualStyleBackColor = true;
             this.btn_zakljuci.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btn_zakljuci_MouseUp);
+            // 
+            // lbl_updateStatus
+            // 
+            this.lbl_updateStatus.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lbl_updateStatus.Location = new System.Drawing.Point(229, 494);
+            this.lbl_updateStatus.Name = "lbl_updateStatus";
+            this.lbl_updateStatus.Size = new System.Drawing.Size(175, 24);
+            this.lbl_updateStatus.TabIndex = 24;
+            this.lbl_updateStatus.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // cb_popisSelect
             // 

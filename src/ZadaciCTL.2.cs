@@ -1,17 +1,12 @@
-using MSWData.CommonAplication;
-using MSWData.Porudzbine;
+using MSWData;
 using MSWData.Zadaci;
-using MSWReports.DataStateFiles;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using UIControls.CustomEditors;
-using UIControls.Generic;
-using UIControls.GridConfigurations;
-using UIControls.Support;
-using UIControls.UIConfiguration;
 
 namespace ValtaTor
 {
@@ -304,6 +299,202 @@ namespace ValtaTor
 
 		private void MasterTemplate_Click(object sender, EventArgs e)
 		{
+		}
+
+		protected void initCTLS()
+		{
+			// The twin of disposeCTLS: its handlers are attached here, before the first binding.
+			updateCTL1.refreshRequest += updateCTL1_refreshRequest;
+			rgv_aktivnePor.DataError += rgv_aktivnePor_DataError;
+			rgv_aktivnePor.RowFormatting += rgv_aktivnePor_RowFormatting;
+			rgv_aktivnePor.SelectionChanged += rgv_aktivnePor_SelectionChanged;
+
+			vezi("M1m", dgv_M1mStanice, lbl_M1mArtikala, lbl_M1mPikova, lbl_M1mMasa);
+			vezi("M1v", dgv_M1vStanice, lbl_M1vArtikala, lbl_M1vPikova, lbl_M1vMasa);
+			vezi("M2s", dgv_M2sStanice, lbl_M2mArtikala, lbl_M2mPikova, lbl_M2mMasa);
+			vezi("M3m", dgv_M3mStanice, lbl_M3mArtikala, lbl_M3mPikova, lbl_M3mMasa);
+			vezi("M3v", dgv_M3vStanice, lbl_M3vArtikala, lbl_M3vPikova, lbl_M3vMasa);
+			vezi("M4s", dgv_M4sStanice, lbl_M4mArtikala, lbl_M4mPikova, lbl_M4mMasa);
+			vezi("M5s", dgv_M5sStanice, lbl_M5mArtikala, lbl_M5mPikova, lbl_M5mMasa);
+			vezi("M6s", dgv_M6sStanice, lbl_M6mArtikala, lbl_M6mPikova, lbl_M6mMasa);
+			vezi("M7s", dgv_M7sStanice, lbl_M7mArtikala, lbl_M7mPikova, lbl_M7mMasa);
+			vezi("M8s", dgv_M8sStanice, lbl_M8mArtikala, lbl_M8mPikova, lbl_M8mMasa);
+			vezi("MOst", dgv_MOSTStanice, lbl_OSTArtikala, lbl_OSTPikova, lbl_OSTMasa);
+			vezi("MTOT", dgvTotal, lbl_TOTartikala, lbl_TOTpikova, lbl_TOTmasa);
+			vezi("MPRE", null, lbl_NDartikala, lbl_NDpikova, lbl_NDmasa);
+
+			// The weight boxes start at the limits initData gave the slots.
+			M1Tezina.Value = gtm1.Value;
+			M3Tezina.Value = gtm3.Value;
+		}
+
+		/// <summary>
+		/// Binds a slot's stations to its grid (Nedodeljeno has none) and its totals to its labels.
+		/// </summary>
+		private void vezi(string slot, DataGridView dgv, Label artikala, Label pikova, FormattedLabel masa)
+		{
+			MSlot s = zadaci.GetSlot(slot);
+			if (dgv != null)
+			{
+				dgv.AutoGenerateColumns = false;
+				dgv.DataSource = s.Stanice;
+			}
+			artikala.DataBindings.Add("Text", s, "Artikala");
+			pikova.DataBindings.Add("Text", s, "Pikova");
+			masa.DataBindings.Add("Value", s, "NetoMasa");
+		}
+
+		/// <summary>
+		/// Runs on the poller's thread, or on the UI thread for a manual refresh. As in PopisCTL, the
+		/// batch is skipped when the gate is not open within 100 ms, and ChangesProcessed stays false.
+		/// Line and task changes report their order too, so pIDs holds every order to refresh.
+		/// </summary>
+		private void processChanges(ZadaciChangePoller poller, ZadaciChangeArgs args)
+		{
+			bool gotlock = false;
+			bool reloadCurrent = false;
+			refreshUpdateStatus("Osvežava se...");
+			try
+			{
+				if (poller == null || args == null) return;
+				gotlock = holdUpdates.WaitOne(100);
+				if (gotlock)
+				{
+					rgvLockToggle(true);
+					holdForUpdate.Reset();
+					if (args.pIDs != null)
+					{
+						//UI THREAD!!!
+						this.Invoke(new Action<int[]>(zadaci.syncPorudzbine), args.pIDs);
+						reloadCurrent = zadaci.currentP != null && args.pIDs.Contains(zadaci.currentP.pID);
+						refreshGridRows(new List<int>(args.pIDs));
+					}
+					refreshUpdateStatus("");
+					args.ChangesProcessed = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				System.Diagnostics.Debug.Print("Nije uspelo osvezavanje." + ex.Message);
+			}
+			finally
+			{
+				if (gotlock)
+				{
+					holdForUpdate.Set();
+					rgvLockToggle(false);
+				}
+			}
+			// The loaded order is loaded again once the gate is open, since loadZadatak waits on it.
+			if (reloadCurrent)
+				this.BeginInvoke(new EventHandler(rgv_aktivnePor_SelectionChanged), this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// As in PopisCTL: freezes the order list while a batch is applied, with SelectionChanged
+		/// detached so that syncing rows does not load an order halfway through.
+		/// </summary>
+		private void rgvLockToggle(bool lockit)
+		{
+			if (rgv_aktivnePor.InvokeRequired)
+			{
+				rgvLockToggleDelg d = new rgvLockToggleDelg(rgvLockToggle);
+				this.Invoke(d, lockit);
+			}
+			else if (lockit)
+			{
+				rgv_aktivnePor.SelectionChanged -= rgv_aktivnePor_SelectionChanged;
+				rgv_aktivnePor.SuspendLayout();
+				rgv_aktivnePor.SuspendUpdate();
+			}
+			else
+			{
+				rgv_aktivnePor.SelectionChanged += rgv_aktivnePor_SelectionChanged;
+				rgv_aktivnePor.ResumeLayout();
+				rgv_aktivnePor.ResumeUpdate();
+			}
+		}
+
+		/// <summary>
+		/// col_status has no FieldName: its text, and the row's style, follow the lowest task state
+		/// (none counts as 0).
+		/// </summary>
+		private void rgv_aktivnePor_RowFormatting(object sender, RowFormattingEventArgs e)
+		{
+			if (e.RowElement.RowInfo.DataBoundItem != null)
+			{
+				byte status = (byte)(((PorudzbineZadaciAgregat)e.RowElement.RowInfo.DataBoundItem).minStatus ?? 0);
+				e.RowElement.RowInfo.Cells[0].Value = ((StatusiEnum.ESTATZAD)status).ToString();
+				switch (status)
+				{
+					case (byte)ZADATAK_STATI.kreiran:
+						e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Bold);
+						e.RowElement.ForeColor = System.Drawing.Color.Black;
+						break;
+					case (byte)ZADATAK_STATI.na_izvrsenju:
+						e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Regular);
+						e.RowElement.ForeColor = System.Drawing.Color.DarkGreen;
+						break;
+					default:
+						e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Regular);
+						e.RowElement.ForeColor = System.Drawing.Color.Gray;
+						break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The removed stations' lines go to Nedodeljeno, out of every slot.
+		/// </summary>
+		private void ukloniZadatke(ZadaciStanice[] removedTasks)
+		{
+			zadaci.premesti(removedTasks, new MSlot[] { zadaci.GetSlot("MPRE") });
+		}
+
+		private void TSMI_UkloniSve_MouseUp(object sender, MouseEventArgs e)
+		{
+			ContextMenuStrip strip = (ContextMenuStrip)((ToolStripMenuItem)sender).GetCurrentParent();
+			if (strip != null && strip.Tag != null)
+				ukloniZadatke(stanice(((DataGridView)strip.Tag).Rows));
+		}
+
+		/// <summary>
+		/// The stations selected in Ukupno go back where the split by warehouse and weight puts them.
+		/// </summary>
+		private void TSMI_Raspodeli_MouseUp(object sender, MouseEventArgs e)
+		{
+			zadaci.premesti(stanice(dgvTotal.SelectedRows), null);
+		}
+
+		/// <summary>
+		/// The ticked slots of the Dodeli list take the lines of the stations selected in Ukupno.
+		/// </summary>
+		private void TMS_Primeni_MouseUP(object sender, MouseEventArgs e)
+		{
+			ToolStripMenuItem item = (ToolStripMenuItem)sender;
+			ToolStripDropDown stripm = (ToolStripDropDown)item.GetCurrentParent();
+			MSlot[] slotovi = stripm.Items.OfType<ToolStripMenuItem>().Where(i => i.Checked && i.Tag is MSlot).Select(i => (MSlot)i.Tag).ToArray();
+			if (slotovi.Length > 0)
+				zadaci.premesti(stanice(dgvTotal.SelectedRows), slotovi);
+			stripm.Close();
+			cmstrip_total.Close();
+		}
+
+		private static ZadaciStanice[] stanice(System.Collections.IEnumerable rows)
+		{
+			return rows.Cast<DataGridViewRow>().Select(r => (ZadaciStanice)r.DataBoundItem).ToArray();
+		}
+
+		/// <summary>
+		/// Shows the loaded order's task rows in the task report; ručno keeps those with no station.
+		/// </summary>
+		private void pregledZadataka(bool samoRucno)
+		{
+			if (zadaci.currentP == null) return;
+			MSWs.ZadaciReportViewer viewer = new MSWs.ZadaciReportViewer(zadaci.pribaviPregledZadataka(samoRucno));
+			viewer.SamoRucno = samoRucno;
+			viewer.ShowDialog();
+			viewer.Dispose();
 		}
 
 		#endregion Methods 

@@ -6,9 +6,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DM = SELVAROData;
-using DAO = SELVAROData.DAO;
-using static ValtaTor.Extensions;
+using DM = MSWData;
 using MB = EvnoNoWCF;
 using Telerik.WinControls.UI;
 
@@ -17,7 +15,7 @@ namespace ValtaTor
     public partial class ZadaciCTL : UserControl
     {
         #region Definitions
-        private delegate void loadZadatakDelegate(SELVAROData.Zadaci.PorudzbineZadaciAgregat porudzbinaZadatak);
+        private delegate void loadZadatakDelegate(MSWData.Zadaci.PorudzbineZadaciAgregat porudzbinaZadatak);
         private delegate void rgvLockToggleDelg(bool lockit);
         private delegate void refreshUpdateStatusDelg(string message);
         private delegate void refreshGridRowsDelg(List<int> refpIDs);

@@ -12,8 +12,6 @@ using Telerik.WinControls.Layouts;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 using MSWData;
-using MSWData.LogState;
-using MSWData.LogStateReports;
 
 namespace ValtaTor.Dashboards
 {

@@ -6,7 +6,6 @@
  */
 using MSWData;
 using MSWData.AAA;
-using MSWData.LogStateReports;
 using MSWReports.AAA;
 using System;
 using System.Windows.Forms;

@@ -11,13 +11,10 @@ using System.Windows.Forms;
 
 
 
-using DAO = SELVAROData.DAO;
 using UIC = ValtaTor;
-using DM = SELVAROData;
-using DA = SELVAROReports.AAA;
-using static ValtaTor.Extensions;
-using RP = SELVAROReports;
-using PP = SELVAROReports.Pismenosti;
+using DM = MSWData;
+using DA = MSWReports.AAA;
+using RP = MSWReports;
 using ValtaTor;
 using Microsoft.Reporting.WinForms;
 
@@ -48,7 +45,7 @@ namespace ValtaTor.Reports
             // leaves the Load handler, so no report is shown.
             rv_pogreseAdrese.ServerReport.ReportServerUrl = new Uri(DM.Preferences.SSRS_URL);            
             Text = title;
-            rv_pogreseAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new SELVAROReports.AAA.CustomReportCredentials(DM.Preferences.SSRSUser, DM.Preferences.SSRSPassword).NetworkCredentials;
+            rv_pogreseAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new MSWReports.AAA.CustomReportCredentials(DM.Preferences.SSRSUser, DM.Preferences.SSRSPassword).NetworkCredentials;
             rv_pogreseAdrese.ServerReport.ReportPath = reportPath;
             // In remote mode the server renders the report, and the local data source added in
             // InitializeComponent plays no part.
