@@ -3,13 +3,14 @@
  * weight limit), Ostalo, the total (HDR) or what is in no slot (FTR). It shows its lines grouped by
  * station, with their totals.
  */
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
 namespace MSWData.Zadaci
 {
-    public class MSlot : INotifyPropertyChanged
+    public class MSlot
     {
         public enum MSLOTTIP { SLOT, HDR, FTR }
 
@@ -18,7 +19,8 @@ namespace MSWData.Zadaci
 
         private readonly string opis;
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        // The totals' change events, which simple data binding listens to.
+        public event EventHandler ArtikalaChanged, PikovaChanged, NetoMasaChanged;
 
         internal MSlot(string code, string opis, string magacin, MSLOTTIP tip, MPODELA podela, decimal? granicnaTezina)
         {
@@ -61,8 +63,9 @@ namespace MSWData.Zadaci
             Artikala = linije.Count();
             Pikova = linije.Sum(l => l.kolicina);
             NetoMasa = linije.Sum(l => l.netoMasa);
-            foreach (string svojstvo in new[] { nameof(Artikala), nameof(Pikova), nameof(NetoMasa) })
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(svojstvo));
+            ArtikalaChanged?.Invoke(this, EventArgs.Empty);
+            PikovaChanged?.Invoke(this, EventArgs.Empty);
+            NetoMasaChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -76,8 +79,8 @@ namespace MSWData.Zadaci
             this.linije = linije;
         }
 
-        /// <summary>The station's name; null where the lines are picked by hand.</summary>
-        public string stanica => linije[0].stanica;
+        /// <summary>The station's name; "---" (shown as RUČNO) where the lines are picked by hand.</summary>
+        public string stanica => linije[0].stanica ?? "---";
         public int artikala => linije.Count;
         public decimal pikova => linije.Sum(l => l.kolicina);
         public decimal netoMasa => linije.Sum(l => l.netoMasa);
