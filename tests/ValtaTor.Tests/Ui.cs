@@ -4,6 +4,7 @@
  * dialogs and reset the database.
  */
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -76,6 +77,13 @@ namespace ValtaTor.Tests
                 .First(m => m.Name == metoda && m.GetParameters().Length == argumenti.Length).Invoke(o, argumenti);
 
         public static void MouseUp(object o, string handler) => Call(o, handler, o, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+        /// <summary>Opens the control's context menu as a right click does (WM_CONTEXTMENU).</summary>
+        public static void Menu(Control c)
+        {
+            Point p = c.PointToScreen(new Point(5, 25));
+            Call(c, "WndProc", Message.Create(c.Handle, 0x7B, c.Handle, (IntPtr)(p.Y << 16 | p.X)));
+        }
 
         /// <summary>
         /// Waits for an open window of the type (named without namespace), lets the test read it on
