@@ -14,7 +14,7 @@ fi
 pg pg_ctl -D "'$DATA'" status >/dev/null 2>&1 ||
     pg pg_ctl -D "'$DATA'" -l "'$DATA/log'" -w -o "'-p 54329 -k /tmp -c listen_addresses=localhost'" start >/dev/null
 q() { PGOPTIONS="-c client_min_messages=warning" psql -h localhost -p 54329 -U valtator -v ON_ERROR_STOP=1 -q "$@"; }
-[ "$1" = reset ] && q -d postgres -c "DROP DATABASE IF EXISTS valtator"
+[ "$1" = reset ] && q -d postgres -c "DROP DATABASE IF EXISTS valtator WITH (FORCE)"
 if ! q -d postgres -tAc "SELECT 1 FROM pg_database WHERE datname = 'valtator'" | grep -q 1; then
     q -d postgres -c "CREATE DATABASE valtator"
     q -d valtator -f MSWData/schema.sql

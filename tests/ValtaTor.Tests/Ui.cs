@@ -69,8 +69,13 @@ namespace ValtaTor.Tests
 
         public static void Close(Control ctl) => Run(() => ctl.FindForm().Close());
 
-        public static T Get<T>(object o, string polje) =>
-            (T)o.GetType().GetField(polje, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        /// <summary>A field of the object, declared in its class or a base class.</summary>
+        public static T Get<T>(object o, string polje)
+        {
+            Type t = o.GetType();
+            while (t.GetField(polje, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
+            return (T)t.GetField(polje, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
 
         public static object Call(object o, string metoda, params object[] argumenti) =>
             o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
