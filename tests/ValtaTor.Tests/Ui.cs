@@ -81,7 +81,8 @@ namespace ValtaTor.Tests
             o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .First(m => m.Name == metoda && m.GetParameters().Length == argumenti.Length).Invoke(o, argumenti);
 
-        public static void MouseUp(object o, string handler) => Call(o, handler, o, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        /// <summary>Raises the handler of a mouse release on the UI thread, as a click does.</summary>
+        public static void MouseUp(object o, string handler) => Run(() => Call(o, handler, o, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
 
         /// <summary>Opens the control's context menu as a right click does (WM_CONTEXTMENU).</summary>
         public static void Menu(Control c)
