@@ -647,11 +647,12 @@ namespace ValtaTor
 
         /// <summary>
         /// Clicks on the two checkbox columns write straight to the data layer, since the columns
-        /// themselves are read-only. Header clicks have a negative row index and are ignored.
+        /// themselves are read-only. Header clicks have a negative row index and are ignored, as
+        /// are all clicks while the grid is read-only (a closed count).
         /// </summary>
         private void dgv_stanice_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0) return;
+            if (e.RowIndex < 0 || this.dgv_stanice.ReadOnly) return;
             //check if it is a show/hide checkbox
             if (e.ColumnIndex == this.col_aktivna.Index)
             {

@@ -75,8 +75,8 @@ namespace ValtaTor
 
 		private void updateCTL1_refreshRequest(object sender, EventArgs e)
 		{
-			// This relies on a change event having arrived first; before that _lastpoller is still
-			// unset.
+			// Before the first change event there is nothing to apply or acknowledge.
+			if (_lastpoller == null) return;
 			processChanges(_lastpoller, _lastpollargs);
 
 			// posto je rucni update onda odmah updeate-ujemo verzije 

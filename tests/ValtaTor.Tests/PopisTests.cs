@@ -158,6 +158,11 @@ namespace ValtaTor.Tests
                 Assert.True(Ui.Get<DataGridView>(ctl, "dgv_stanice").ReadOnly);
                 Assert.False(Ui.Get<RadButton>(ctl, "btn_zakljuci").Enabled);
             });
+            // A click on a station's Aktivna box of the closed count stores and shows nothing.
+            DataGridView stanice = Ui.Get<DataGridView>(ctl, "dgv_stanice");
+            Ui.Run(() => Ui.Call(ctl, "dgv_stanice_CellContentClick", stanice, new DataGridViewCellEventArgs(stanice.Columns["col_aktivna"].Index, 1)));
+            Assert.Equal(0L, Db.Scalar<long>("SELECT count(*) FROM popis_stanica WHERE popid = 1"));
+            Assert.Equal(false, Ui.Run(() => stanice.Rows[1].Cells[1].Value));
             RadGridView g = Ui.Get<RadGridView>(ctl, "rgv_popisi");
             Ui.Until(() => (string)g.Rows[0].Cells[0].Value == "EXECUT", "zaključen u listi");
             // A cancelled count is read-only too, and closing keeps it cancelled.

@@ -179,6 +179,11 @@ namespace ValtaTor.Tests
         {
             ZadaciCTL ctl = Otvori();
             updateCTL status = Ui.Get<updateCTL>(ctl, "updateCTL1");
+            // Osveži before any change has arrived leaves the screen as it is.
+            Ui.Run(() => status.AutomaticUpdate = false);
+            Ui.MouseUp(status, "btn_refresh_MouseUp");
+            Assert.Equal("8 ---", Zbir(ctl, "lbl_TOTartikala") + " " + Ui.Run(() => status.Status));
+            Ui.Run(() => status.AutomaticUpdate = true);
             Db.Sql("INSERT INTO porudzbina_linija (pid, stnid, artikal, kolicina, neto_masa) VALUES (1, 3, 'ART9', 1, 1)");
             Ui.Until(() => Ui.Get<Label>(ctl, "lbl_TOTartikala").Text == "9" && status.Status == "", "primenjeno odmah");
 
