@@ -136,7 +136,7 @@ namespace ValtaTor
             int? selectedpopack = null;
             if ((rgv_popisi.SelectedRows.Count > 0) && (rgv_popisi.SelectedRows[0].DataBoundItem != null))
             {
-                selectedpopack = ((PorudzbineZadaciAgregat)rgv_popisi.SelectedRows[0].DataBoundItem).porudzbina.pID;
+                selectedpopack = ((PopisiAgregat)rgv_popisi.SelectedRows[0].DataBoundItem).popis.popID;
             }
 
             BindingList<PopisiAgregat> blistpopisi = apop.pribaviListuPopisa();
@@ -151,7 +151,7 @@ namespace ValtaTor
             {
                 foreach (GridViewRowInfo ri in rgv_popisi.Rows)
                 {
-                    if (((ri.DataBoundItem != null) && ((((PorudzbineZadaciAgregat)ri.DataBoundItem).porudzbina.pID) == (selectedpopack.Value))) == true)
+                    if (((ri.DataBoundItem != null) && ((((PopisiAgregat)ri.DataBoundItem).popis.popID) == (selectedpopack.Value))) == true)
                     {
                         ri.IsSelected = true;
                         ri.IsCurrent = true;
@@ -401,10 +401,11 @@ namespace ValtaTor
         /// </summary>
         private void dodajPopis()
         {
+            // Waits up to 500 ms for a poll batch already running before the list is locked. A batch
+            // may itself be waiting for this thread, so if it still runs the click does nothing.
+            if (!holdForUpdate.WaitOne(500)) return;
             try
             {
-                // Waits for any poll batch already running to finish before the list is locked.
-                holdForUpdate.WaitOne();
                 holdUpdates.Reset();
                 rgvLockToggle(true);
                 setCTLstate(ctlStates.popis);
@@ -416,18 +417,20 @@ namespace ValtaTor
             finally
             {
                 rgvLockToggle(false);
-                holdUpdates.Set();
+                // The gate stays closed while the editor is open.
+                if (currentState != ctlStates.popis) holdUpdates.Set();
             }
         }
 
         /// <summary>
-        /// Opens the editor filled with the chosen count's ID, name and location.
+        /// Opens the editor filled with the chosen count's ID, name and location, with the gate
+        /// closed as in dodajPopis.
         /// </summary>
         private void izmeniPopis(PopisiAgregat pa)
         {
+            if (!holdForUpdate.WaitOne(500)) return;
             try
             {
-                holdForUpdate.WaitOne();
                 holdUpdates.Reset();
                 rgvLockToggle(true);
                 setCTLstate(ctlStates.popis);
@@ -438,7 +441,8 @@ namespace ValtaTor
             finally
             {
                 rgvLockToggle(false);
-                holdUpdates.Set();
+                // The gate stays closed while the editor is open.
+                if (currentState != ctlStates.popis) holdUpdates.Set();
             }
         }
         /// <summary>
@@ -449,7 +453,7 @@ namespace ValtaTor
         {
             try
             {
-                holdForUpdate.WaitOne();
+                if (!holdForUpdate.WaitOne(500)) return;
                 holdUpdates.Reset();
                 var answer = DaNeDijalog.Show($"Da li zaista želite da obrišete popis '{pa.popis.naziv}'({pa.popis.popID:0})", "Obrati pažnju!");
                 if (answer == DialogResult.Yes)
@@ -482,7 +486,7 @@ namespace ValtaTor
             {
                 try
                 {
-                    holdForUpdate.WaitOne();
+                    if (!holdForUpdate.WaitOne(500)) return;
                     holdUpdates.Reset();
                     try
                     {
@@ -547,13 +551,14 @@ namespace ValtaTor
 
         /// <summary>
         /// An editor with a PopID updates that count; one without creates a new count. The editor
-        /// closes only on success, so invalid input can be corrected and saved again.
+        /// closes only on success, so invalid input can be corrected and saved again. Like
+        /// dodajPopis, a save while a poll batch still runs after 500 ms does nothing.
         /// </summary>
         private void popCTL_save(object sender, EventArgs e)
         {
+            if (!holdForUpdate.WaitOne(500)) return;
             try
             {
-                holdForUpdate.WaitOne();
                 holdUpdates.Reset();
                 rgvLockToggle(true);
                 if (popCTL.PopID.HasValue)
@@ -576,7 +581,8 @@ namespace ValtaTor
             }
             finally
             {
-                holdUpdates.Set();
+                // The gate stays closed while the editor is still open.
+                if (currentState != ctlStates.popis) holdUpdates.Set();
                 rgvLockToggle(false);
             }
         }
@@ -842,6 +848,7 @@ namespace ValtaTor
                 }
 
                 holdUpdates.Dispose();
+                holdForUpdate.Dispose();
 
                 this.disposeCTLS();
                 this.apop.Dispose();

@@ -355,9 +355,9 @@ namespace ValtaTor
         }
 
         /// <summary>
-        /// The method waits for any running poller refresh to finish, then blocks new ones while
-        /// the confirmation dialog and the close operation run. holdUpdates is set again in every
-        /// outcome.
+        /// The method waits up to 500 ms for a running poller refresh to finish, then blocks new
+        /// ones while the confirmation dialog and the close operation run. holdUpdates is set again
+        /// in every outcome.
         /// </summary>
         private void zakljuciUlaganje(UlaganjeAgregat ulaganje)
         {
@@ -366,9 +366,9 @@ namespace ValtaTor
 
                 try
                 {
-                    // This has no timeout. It runs on the UI thread, so it waits for as long as a
-                    // refresh holds holdForUpdate.
-                    holdForUpdate.WaitOne();
+                    // It runs on the UI thread, which a refresh holding holdForUpdate may be waiting
+                    // for, so it waits 500 ms at most; if the refresh still runs, nothing is done.
+                    if (!holdForUpdate.WaitOne(500)) return;
                     holdUpdates.Reset();
 
                     try
@@ -549,7 +549,8 @@ namespace ValtaTor
 
             try
             {
-                if (e.ColumnIndex == col_aktivna.Index)
+                // A click on the column header comes with row index -1.
+                if (e.ColumnIndex == col_aktivna.Index && e.RowIndex >= 0)
                 {
                     DataGridViewRow row = dgv_stanice.Rows[e.RowIndex];
                     StaniceAgregat lsta = (StaniceAgregat)row.DataBoundItem;
@@ -653,13 +654,14 @@ namespace ValtaTor
 
         /// <summary>
         /// Selection changes use the same wait and hold pattern as closing a delivery, so lines are
-        /// not reloaded while a poller refresh is running.
+        /// not reloaded while a poller refresh is running; if it still runs after 500 ms, the
+        /// previous lines stay shown.
         /// </summary>
         private void rgv_popisi_SelectionChanged(object sender, EventArgs e)
         {
             try
             {
-                holdForUpdate.WaitOne();
+                if (!holdForUpdate.WaitOne(500)) return;
                 holdUpdates.Reset();
 
                 if (rgv_ulaganja.SelectedRows.Count == 1)
@@ -691,12 +693,12 @@ namespace ValtaTor
         }
 
         /// <summary>
-        /// This assumes a current delivery exists. A missing PriDobID is passed to the report as 0.
+        /// With no current delivery, or a missing PriDobID, 0 is passed to the report.
         /// </summary>
         private void pregledajUlaganje(UlaganjaReportViewer.Mode mode)
         {
             UlaganjaReportViewer uviewer;
-            int prijID = aulg.trenutnoUlaganje.PriDobID.GetValueOrDefault();
+            int prijID = aulg.trenutnoUlaganje?.PriDobID ?? 0;
 
             uviewer = new UlaganjaReportViewer(prijID, mode);
             uviewer.ShowDialog();
@@ -754,6 +756,7 @@ namespace ValtaTor
                 }
 
                 holdUpdates.Dispose();
+                holdForUpdate.Dispose();
                 disposeCTLS();
 
                 aulg.Dispose();
@@ -1321,7 +1324,7 @@ namespace ValtaTor
             this.rgv_agregat.MasterTemplate.Columns.Add(gridViewTextBoxColumn14);
             this.rgv_agregat.MasterTemplate.Columns.Add(gridViewTextBoxColumn15);
             this.rgv_agregat.MasterTemplate.EnableAlternatingRowColor = true;
-            sortDescriptor1.PropertyName = "pcol_artikalno";
+            sortDescriptor1.PropertyName = "acol_artikalno";
             this.rgv_agregat.MasterTemplate.SortDescriptors.AddRange(new Telerik.WinControls.Data.SortDescriptor[] {
             sortDescriptor1});
             this.rgv_agregat.MasterTemplate.ViewDefinition = tableViewDefinition2;

@@ -267,6 +267,7 @@ namespace ValtaTor
 					zpoller = null;
 				}
 				holdUpdates.Dispose();
+				holdForUpdate.Dispose();
 
 				disposeCTLS();
 				zadaci.Dispose();

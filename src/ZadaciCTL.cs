@@ -414,10 +414,11 @@ namespace ValtaTor
             {
                 try
                 {
-                    // Waits until no other update is running, then closes holdUpdates so nothing
-                    // else works on the tasks while the order loads. The finally block always
-                    // reopens it, even when loading throws.
-                    holdForUpdate.WaitOne();
+                    // Waits up to 500 ms until no other update is running, then closes holdUpdates
+                    // so nothing else works on the tasks while the order loads. An update still
+                    // running may be waiting for this thread, so then the order is not loaded. The
+                    // finally block always reopens it, even when loading throws.
+                    if (!holdForUpdate.WaitOne(500)) return;
                     holdUpdates.Reset();
                     this.ParentForm.Cursor = Cursors.WaitCursor;
 
@@ -461,8 +462,9 @@ namespace ValtaTor
             try
             {
                 // This uses the same gate as loadZadatak, so handing tasks over and reloading an
-                // order never overlap.
-                holdForUpdate.WaitOne();
+                // order never overlap. As there, a click while an update still runs after 500 ms
+                // does nothing.
+                if (!holdForUpdate.WaitOne(500)) return;
                 holdUpdates.Reset();
                 this.ParentForm.Cursor = Cursors.WaitCursor;
 

@@ -49,6 +49,8 @@ namespace ValtaTor.Tests
         {
             PopisCTL ctl = Otvori();
             RadGridView g = Ui.Get<RadGridView>(ctl, "rgv_popisi");
+            // A click while a poll batch waits for the UI thread leaves the UI thread free for it.
+            Assert.True(Ui.StepDuringBatch(ctl, Ui.Klik(ctl, "btn_startPopis_MouseUp")));
             Ui.MouseUp(ctl, "btn_startPopis_MouseUp");
             PopisEdit edit = Ui.Get<PopisEdit>(ctl, "popCTL");
             Assert.Equal(new[] { "Unesi lokaciju", "Unesi naziv dokumenata" }, Ui.Run(() => Ui.Sve<RadTextBox>(edit).Select(t => t.NullText).ToArray()));
@@ -79,11 +81,15 @@ namespace ValtaTor.Tests
             Ui.MouseUp(ctl, "izmeniPopisToolStripMenuItem_MouseUp");
             PopisEdit edit = Ui.Get<PopisEdit>(ctl, "popCTL");
             Assert.Equal(new object[] { 1, "Nov", "Hala A" }, Ui.Run(() => new object[] { edit.PopID, edit.Naziv, edit.Lokacija }));
+            // Another client's count does not come into the list while the editor is open.
+            RadGridView g = Ui.Get<RadGridView>(ctl, "rgv_popisi");
+            Db.Sql("INSERT INTO popis (naziv) VALUES ('Tudji')");
+            System.Threading.Thread.Sleep(2500);
+            Assert.Equal(4, Ui.Run(() => g.Rows.Count));
             Ui.Run(() => { edit.Naziv = "Promenjen"; edit.Lokacija = "Hala Q"; });
             Ui.MouseUp(edit, "btn_save_MouseUp");
             Assert.Equal("Promenjen/Hala Q", Db.Scalar<string>("SELECT naziv || '/' || lokacija FROM popis WHERE popid = 1"));
-            RadGridView g = Ui.Get<RadGridView>(ctl, "rgv_popisi");
-            Ui.Until(() => (string)g.Rows[0].Cells["col_nazivPopisa"].Value == "Promenjen", "izmena u listi");
+            Ui.Until(() => g.Rows.Count == 5 && (string)g.Rows[0].Cells["col_nazivPopisa"].Value == "Promenjen", "izmena i tuđi popis u listi");
             Ui.Close(ctl);
         }
 

@@ -33,10 +33,15 @@ namespace ValtaTor.Tests
         public void UlaganjeAkcijeOpenTheServerReportsOfTheSelectedDelivery()
         {
             Db.Reset();
-            Db.Sql("INSERT INTO prijem_dob (broj_isporuke) VALUES ('ISP-1'), ('ISP-2')");
             UlaganjeCTL ctl = Ui.Show(() => new UlaganjeCTL());
-            Ui.Run(() => Ui.Get<RadGridView>(ctl, "rgv_ulaganja").Rows[1].IsSelected = true);
             RadItem Stavka(string ime) => Ui.Run(() => Ui.Get<RadDropDownButton>(ctl, "btn_akcije").Items.Single(i => i.Name == ime));
+            // With no delivery in the list, the report opens for delivery 0.
+            Assert.Contains("priDobID = 0", Izvestaj("UlaganjaReportViewer", Stavka("rmi_pregledUlaganja").PerformClick));
+
+            Db.Sql("INSERT INTO prijem_dob (broj_isporuke) VALUES ('ISP-1'), ('ISP-2')");
+            RadGridView g = Ui.Get<RadGridView>(ctl, "rgv_ulaganja");
+            Ui.Until(() => g.Rows.Count == 2, "isporuke");
+            Ui.Run(() => g.Rows[1].IsSelected = true);
 
             string artikli = Izvestaj("UlaganjaReportViewer", Stavka("rmi_pregledUlaganja").PerformClick);
             Assert.Contains("Server: http://localhost/ReportServer", artikli);

@@ -82,7 +82,25 @@ namespace ValtaTor.Tests
                 .First(m => m.Name == metoda && m.GetParameters().Length == argumenti.Length).Invoke(o, argumenti);
 
         /// <summary>Raises the handler of a mouse release on the UI thread, as a click does.</summary>
-        public static void MouseUp(object o, string handler) => Run(() => Call(o, handler, o, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+        public static void MouseUp(object o, string handler) => Run(Klik(o, handler));
+
+        public static Action Klik(object o, string handler) => () => Call(o, handler, o, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+        /// <summary>
+        /// Takes the user's step while a poll batch holds the control's holdForUpdate and waits for
+        /// the UI thread, as the batch's Invoke does; true when the UI thread stays free for it.
+        /// </summary>
+        public static bool StepDuringBatch(Control ctl, Action korak)
+        {
+            ManualResetEvent batch = Get<ManualResetEvent>(ctl, "holdForUpdate");
+            batch.Reset();
+            try
+            {
+                glavna.BeginInvoke(korak);
+                return glavna.BeginInvoke(new Action(() => { })).AsyncWaitHandle.WaitOne(5000);
+            }
+            finally { batch.Set(); }
+        }
 
         /// <summary>Opens the control's context menu as a right click does (WM_CONTEXTMENU).</summary>
         public static void Menu(Control c)

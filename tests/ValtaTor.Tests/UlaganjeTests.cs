@@ -98,6 +98,8 @@ namespace ValtaTor.Tests
             UlaganjeCTL ctl = Otvori();
             DataGridView stanice = Ui.Get<DataGridView>(ctl, "dgv_stanice");
             DataGridViewCellEventArgs klik = new DataGridViewCellEventArgs(1, 1);
+            // A click on the column's header changes nothing.
+            Ui.Run(() => Ui.Call(ctl, "dgv_stanice_CellContentClick", stanice, new DataGridViewCellEventArgs(1, -1)));
             Ui.Run(() => Ui.Call(ctl, "dgv_stanice_CellContentClick", stanice, klik));
             Assert.Equal(1L, Db.Scalar<long>("SELECT count(*) FROM prijem_stanica WHERE pridobid = 1 AND stnid = 2"));
             Assert.Equal(true, Ui.Run(() => stanice.Rows[1].Cells[1].Value));
@@ -110,6 +112,8 @@ namespace ValtaTor.Tests
         public void ZakljuciAsksAndClosesTheDeliveryOnlyOnDa()
         {
             UlaganjeCTL ctl = Otvori();
+            // A click while a poll batch waits for the UI thread leaves the UI thread free for it.
+            Assert.True(Ui.StepDuringBatch(ctl, Ui.Klik(ctl, "btn_zakljuci_MouseUp")));
             var pitanje = Ui.Answer("DaNeDijalog", "Ne");
             Ui.MouseUp(ctl, "btn_zakljuci_MouseUp");
             Assert.Contains("'ISP-1'", pitanje.Result);

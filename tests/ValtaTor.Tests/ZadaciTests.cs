@@ -77,6 +77,9 @@ namespace ValtaTor.Tests
             Assert.Equal("8 26 49.00", Zbir(ctl, "lbl_TOTartikala", "lbl_TOTpikova", "lbl_TOTmasa"));
             Assert.Equal("0 0 0.00", Zbir(ctl, "lbl_NDartikala", "lbl_NDpikova", "lbl_NDmasa"));
             Assert.Equal("Predaj na izvršenje", Dugme(ctl));
+            // Selecting another order while a poll batch waits for the UI thread leaves the UI
+            // thread free for it.
+            Assert.True(Ui.StepDuringBatch(ctl, () => Ui.Get<RadGridView>(ctl, "rgv_aktivnePor").Rows[1].IsSelected = true));
             Ui.Close(ctl);
         }
 
