@@ -1,7 +1,6 @@
 using MSWData;
 using MSWData.Popis;
 using MSWData.Zadaci;
-using ValtaTor;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -151,7 +150,7 @@ namespace ValtaTor
             {
                 foreach (GridViewRowInfo ri in rgv_popisi.Rows)
                 {
-                    if (((ri.DataBoundItem != null) && ((((PopisiAgregat)ri.DataBoundItem).popis.popID) == (selectedpopack.Value))) == true)
+                    if (ri.DataBoundItem != null && ((PopisiAgregat)ri.DataBoundItem).popis.popID == selectedpopack.Value)
                     {
                         ri.IsSelected = true;
                         ri.IsCurrent = true;
@@ -644,7 +643,7 @@ namespace ValtaTor
         /// </summary>
         private void cpoller_gotChanges(object sender, PopisChangeArgs e)
         {
-            _lastpoller = ((PopisChangePoller)(sender));
+            _lastpoller = (PopisChangePoller)sender;
             _lastpollargs = e;
             e.ChangesProcessed = false;
             refreshUpdateStatus("Ima novih promena.");
@@ -664,8 +663,6 @@ namespace ValtaTor
             {
                 DataGridViewRow dr = this.dgv_stanice.Rows[e.RowIndex];
                 StaniceAgregat currstanice = (StaniceAgregat)dr.DataBoundItem;
-                
-                DataGridViewCell dc = dr.Cells[e.ColumnIndex];
 
                 try
                 {
@@ -682,8 +679,6 @@ namespace ValtaTor
             {
                 DataGridViewRow dr = this.dgv_stanice.Rows[e.RowIndex];
                 StaniceAgregat currstanice = (StaniceAgregat)dr.DataBoundItem;
-
-                DataGridViewCell dc = dr.Cells[e.ColumnIndex];
 
                 try
                 {
@@ -778,9 +773,9 @@ namespace ValtaTor
                             this.izmeniPopisToolStripMenuItem.Enabled = true;
                             this.brisiPopisToolStripMenuItem.Enabled = true;
 
-                            if ((this.rgv_popisi.SelectedRows[0].DataBoundItem != null))
+                            if (this.rgv_popisi.SelectedRows[0].DataBoundItem != null)
                             {
-                                ucitajLinijePopisa(((PopisiAgregat)this.rgv_popisi.SelectedRows[0].DataBoundItem));
+                                ucitajLinijePopisa((PopisiAgregat)this.rgv_popisi.SelectedRows[0].DataBoundItem);
                             }
                         }
                         else

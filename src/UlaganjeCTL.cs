@@ -410,10 +410,6 @@ namespace ValtaTor
             {
                 aulg.trenutnoUlaganje = ulaganjeAgregat;
                 dgv_stanice.DataSource = aulg.pribaviStanice();
-                // A delivery counts as closed when its lowest status is at least 4. A missing
-                // zstID means not closed.
-                bool zakljucen = (ulaganjeAgregat.zstID == null) ? false : ulaganjeAgregat.zstID.minStatus >= 4;
-
                 if (aulg.trenutnoUlaganje != null)
                 {
                     lbl_naziv.Text = aulg.trenutnoUlaganje.brojIsporukeDobavljaca;
@@ -474,7 +470,7 @@ namespace ValtaTor
             // to the aggregate.
             if (selstan != null)
             {
-                StaniceAgregat lng = lAgregat.Where((StaniceAgregat i) => (int?)i.stnID == (int?)selstan.stnID).FirstOrDefault();
+                StaniceAgregat lng = lAgregat.Where(i => i.stnID == selstan.stnID).FirstOrDefault();
                 if (lng != null)
                 {
                     cb_popisSelect.SelectedItem = lng;
@@ -554,7 +550,6 @@ namespace ValtaTor
                 {
                     DataGridViewRow row = dgv_stanice.Rows[e.RowIndex];
                     StaniceAgregat lsta = (StaniceAgregat)row.DataBoundItem;
-                    DataGridViewCell cel = row.Cells[e.ColumnIndex];
 
 
                     try

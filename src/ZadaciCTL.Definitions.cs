@@ -6,8 +6,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DM = MSWData;
-using MB = EvnoNoWCF;
 using Telerik.WinControls.UI;
 
 namespace ValtaTor

@@ -322,41 +322,41 @@ namespace ValtaTor
             zadaci.ClearSlots();
 
             //dodavanje slotova za magacin 1
-            MSlot x = zadaci.AddSlot("M1m", "Magacin 1 <", "01", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.m, gtm1);
+            zadaci.AddSlot("M1m", "Magacin 1 <", "01", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.m, gtm1);
             // The m and v slots of one warehouse share a warehouse code and a weight limit. They
             // differ only in the MPODELA value.
-            MSlot y = zadaci.AddSlot("M1v", "Magacin 1 >", "01", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.v, gtm1);
+            zadaci.AddSlot("M1v", "Magacin 1 >", "01", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.v, gtm1);
             
             //dodavanje slotova za magacin 2
-            MSlot sm = zadaci.AddSlot("M2s", "Magacin 2", "02", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M2s", "Magacin 2", "02", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za magacin 3
-            MSlot x1 = zadaci.AddSlot("M3m", "Magacin 3 <", "00", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.m, gtm3);
-            MSlot y1 = zadaci.AddSlot("M3v", "Magacin 3 >", "00", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.v, gtm3);
+            zadaci.AddSlot("M3m", "Magacin 3 <", "00", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.m, gtm3);
+            zadaci.AddSlot("M3v", "Magacin 3 >", "00", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.v, gtm3);
 
             //dodavanje slotova za magacin 4
-            MSlot sm4 = zadaci.AddSlot("M4s", "Magacin 4", "04", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M4s", "Magacin 4", "04", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za magacin 5
-            MSlot sm5 = zadaci.AddSlot("M5s", "Magacin 5", "05", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M5s", "Magacin 5", "05", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za magacin 6
-            MSlot sm6 = zadaci.AddSlot("M6s", "Magacin 6", "06", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M6s", "Magacin 6", "06", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za magacin 7
-            MSlot sm7 = zadaci.AddSlot("M7s", "Magacin 7", "07", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M7s", "Magacin 7", "07", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za magacin 8
-            MSlot sm8 = zadaci.AddSlot("M8s", "Magacin 8", "08", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("M8s", "Magacin 8", "08", MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
 
             //dodavanje slotova za ostalu(special) roba
-            MSlot mo = zadaci.AddSlot("MOst", "Ostalo", null, MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
+            zadaci.AddSlot("MOst", "Ostalo", null, MSlot.MSLOTTIP.SLOT, MSlot.MPODELA.s);
             
             //kreiranje ukupnog HDR slota
-            MSlot mt = zadaci.AddSlot("MTOT", "Ukupno", null, MSlot.MSLOTTIP.HDR, MSlot.MPODELA.n);
+            zadaci.AddSlot("MTOT", "Ukupno", null, MSlot.MSLOTTIP.HDR, MSlot.MPODELA.n);
 
             //kreiranje preostalog FTR slota
-            MSlot mpre = zadaci.AddSlot("MPRE", "Nedodeljeno", null, MSlot.MSLOTTIP.FTR, MSlot.MPODELA.n);
+            zadaci.AddSlot("MPRE", "Nedodeljeno", null, MSlot.MSLOTTIP.FTR, MSlot.MPODELA.n);
         }
 
         protected void loadData()

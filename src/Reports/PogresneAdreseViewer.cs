@@ -4,7 +4,6 @@
  * refreshed.
  */
 using MSWData;
-using MSWData.AAA;
 using MSWReports.AAA;
 using System;
 using System.Windows.Forms;
@@ -21,8 +20,6 @@ namespace ValtaTor.Reports
 
         private void PogresneAdreseViewer_Load(object sender, EventArgs e)
         {
-            string username = Authorization.credentials != null ? Authorization.credentials.username : "";
-
             rv_pogreseAdrese.ServerReport.ReportServerUrl = new Uri(Preferences.SSRS_URL);
             rv_pogreseAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new CustomReportCredentials(Preferences.SSRSUser, Preferences.SSRSPassword).NetworkCredentials;
             rv_pogreseAdrese.ServerReport.ReportPath = "/MSW/MSWReports/PogresnoUlozeniArtikli";

@@ -5,7 +5,6 @@
  * If setting the parameters fails, the error is shown to the user and the refresh still runs.
  */
 using MSWData;
-using MSWData.AAA;
 using MSWReports.AAA;
 using System;
 using System.Windows.Forms;
@@ -50,8 +49,6 @@ namespace ValtaTor.Reports
 
         private void UlaganjaReportViewer_Load(object sender, EventArgs e)
         {
-            string username = Authorization.credentials != null ? Authorization.credentials.username : "";
-
             rv_ulaganja.ServerReport.ReportServerUrl = new Uri(Preferences.SSRS_URL);
 
             switch (this.mode)

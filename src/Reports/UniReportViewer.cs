@@ -11,11 +11,7 @@ using System.Windows.Forms;
 
 
 
-using UIC = ValtaTor;
 using DM = MSWData;
-using DA = MSWReports.AAA;
-using RP = MSWReports;
-using ValtaTor;
 using Microsoft.Reporting.WinForms;
 
 namespace ValtaTor.Reports
@@ -40,7 +36,6 @@ namespace ValtaTor.Reports
 
         private void UniReportViewer_Load(object sender, EventArgs e)
         {
-            string username = (DM.AAA.Authorization.credentials != null) ? DM.AAA.Authorization.credentials.username : "";
             // If SSRS_URL is null or not a valid URI, the Uri constructor throws and the exception
             // leaves the Load handler, so no report is shown.
             rv_pogreseAdrese.ServerReport.ReportServerUrl = new Uri(DM.Preferences.SSRS_URL);            
