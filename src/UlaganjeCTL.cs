@@ -602,7 +602,7 @@ namespace ValtaTor
                 {
                     byte curstatus = ulaganje.zstID == null || !ulaganje.zstID.minStatus.HasValue ? (byte)0 : ulaganje.zstID.minStatus.Value;
                     byte revstatus = ulaganje.zstID == null || !ulaganje.zstID.maxStatus.HasValue ? (byte)0 : ulaganje.zstID.maxStatus.Value;
-                    if (curstatus == 4)
+                    if (curstatus == (byte)StatusiEnum.ESTATZAD.EXECUT)
                     {
                         // This writes the status text into the first, unbound column every time
                         // the row is formatted.
@@ -615,15 +615,15 @@ namespace ValtaTor
                     {
                         switch (revstatus)
                         {
-                            case 0:
+                            case (byte)StatusiEnum.ESTATZAD.NEW:
                                 e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Bold);
                                 e.RowElement.ForeColor = System.Drawing.Color.Black;
                                 break;
-                            case 4:
+                            case (byte)StatusiEnum.ESTATZAD.EXECUT:
                                 e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Regular);
                                 e.RowElement.ForeColor = System.Drawing.Color.Gray;
                                 break;
-                            case 5:
+                            case (byte)StatusiEnum.ESTATZAD.CANCELED:
                                 e.RowElement.Font = new System.Drawing.Font(e.RowElement.Font, System.Drawing.FontStyle.Strikeout);
                                 e.RowElement.ForeColor = System.Drawing.Color.Gray;
                                 break;

@@ -475,13 +475,13 @@ namespace ValtaTor
                     System.Windows.Forms.DialogResult result = DaNeDijalog.Show("Porudžbina je već raspodeljena na zadatke i predata na izvršenje. Da li ste sigurni da želite da je modifikujete?", "Porudžbina već u obradi.");
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
-                        // Reopening is allowed only when the highest task status is below 2,
+                        // Reopening is allowed only when the highest task status is below STARTED,
                         // meaning no mobile terminal has started on any task. A null result, such
                         // as when there are no tasks, is treated as not allowed and makes the
                         // control read-only.
                         int? maxstatus = zadaci.dobaviMaxStatus();
                         
-                        if (maxstatus != null && maxstatus < 2)
+                        if (maxstatus != null && maxstatus < (int)StatusiEnum.ESTATZAD.STARTED)
                         {
                             //reset for update
                             zadaci.resetujStanjaZadataka((byte)ZADATAK_STATI.kreiran);
