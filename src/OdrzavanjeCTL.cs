@@ -18,7 +18,7 @@ namespace ValtaTor
         private UIControls.SimpleTile TL_Barkodovi;
         private UIControls.SimpleTile TL_Korisnici;
         private UIControls.SimpleTile TL_Kupci;
-        private UIControls.SimpleTile tl_nesiporuceno;
+        private UIControls.SimpleTile tl_neisporuceno;
         private UIControls.SimpleTile tl_promeneAdresa;
 
         private System.ComponentModel.IContainer components = null;
@@ -67,7 +67,7 @@ namespace ValtaTor
             OtvoriKupce?.Invoke(this, new EventArgs());
         }
 
-        private void tl_nesiporuceno_MouseUp(object sender, MouseEventArgs e)
+        private void tl_neisporuceno_MouseUp(object sender, MouseEventArgs e)
         {
             OtvoriNeisporuceno?.Invoke(this, new EventArgs());
         }
@@ -97,7 +97,7 @@ namespace ValtaTor
             this.TL_Korisnici = new UIControls.SimpleTile();
             this.TL_Stanice = new UIControls.SimpleTile();
             this.TL_Barkodovi = new UIControls.SimpleTile();
-            this.tl_nesiporuceno = new UIControls.SimpleTile();
+            this.tl_neisporuceno = new UIControls.SimpleTile();
             this.tl_promeneAdresa = new UIControls.SimpleTile();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -106,7 +106,7 @@ namespace ValtaTor
             // 
             this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
                 | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.panel1.Controls.Add(this.tl_nesiporuceno);
+            this.panel1.Controls.Add(this.tl_neisporuceno);
             this.panel1.Controls.Add(this.tl_promeneAdresa);
             this.panel1.Controls.Add(this.TL_Kupci);
             this.panel1.Controls.Add(this.TL_Korisnici);
@@ -173,19 +173,19 @@ namespace ValtaTor
             this.TL_Barkodovi.TitleText = "Provera Barkodova";
             this.TL_Barkodovi.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TL_Barkodovi_MouseUp);
             // 
-            // tl_nesiporuceno
+            // tl_neisporuceno
             // 
-            this.tl_nesiporuceno.Anchor = System.Windows.Forms.AnchorStyles.Top;
-            this.tl_nesiporuceno.BackColor = System.Drawing.Color.DimGray;
-            this.tl_nesiporuceno.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.tl_nesiporuceno.ForeColor = System.Drawing.Color.White;
-            this.tl_nesiporuceno.Icon = null;
-            this.tl_nesiporuceno.Location = new System.Drawing.Point(517, 62);
-            this.tl_nesiporuceno.Name = "tl_nesiporuceno";
-            this.tl_nesiporuceno.Size = new System.Drawing.Size(200, 200);
-            this.tl_nesiporuceno.TabIndex = 22;
-            this.tl_nesiporuceno.TitleText = "Neisp. Roba";
-            this.tl_nesiporuceno.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tl_nesiporuceno_MouseUp);
+            this.tl_neisporuceno.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.tl_neisporuceno.BackColor = System.Drawing.Color.DimGray;
+            this.tl_neisporuceno.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.tl_neisporuceno.ForeColor = System.Drawing.Color.White;
+            this.tl_neisporuceno.Icon = null;
+            this.tl_neisporuceno.Location = new System.Drawing.Point(517, 62);
+            this.tl_neisporuceno.Name = "tl_neisporuceno";
+            this.tl_neisporuceno.Size = new System.Drawing.Size(200, 200);
+            this.tl_neisporuceno.TabIndex = 22;
+            this.tl_neisporuceno.TitleText = "Neisp. Roba";
+            this.tl_neisporuceno.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tl_neisporuceno_MouseUp);
             // 
             // tl_promeneAdresa
             // 

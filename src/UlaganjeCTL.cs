@@ -511,9 +511,9 @@ namespace ValtaTor
 
         protected void initCTLS()
         {
-            rgv_ulaganja.SelectionChanged += rgv_popisi_SelectionChanged;
-            rgv_ulaganja.RowFormatting += rgv_popisi_RowFormatting;
-            rgv_ulaganja.DataError += rgv_popisi_DataError;
+            rgv_ulaganja.SelectionChanged += rgv_ulaganja_SelectionChanged;
+            rgv_ulaganja.RowFormatting += rgv_ulaganja_RowFormatting;
+            rgv_ulaganja.DataError += rgv_ulaganja_DataError;
 
             dgv_stanice.AutoGenerateColumns = false;
             dgv_stanice.DataError += dgv_stanice_DataError;
@@ -578,7 +578,7 @@ namespace ValtaTor
             Debug.Print(e.Exception.Message);
         }
 
-        private void rgv_popisi_DataError(object sender, Telerik.WinControls.UI.GridViewDataErrorEventArgs e)
+        private void rgv_ulaganja_DataError(object sender, Telerik.WinControls.UI.GridViewDataErrorEventArgs e)
         {
             Debug.Print(e.Exception.Message);
         }
@@ -589,7 +589,7 @@ namespace ValtaTor
         /// gray, 5 is struck-out gray, and anything else is dark green. A missing status counts as
         /// 0.
         /// </summary>
-        private void rgv_popisi_RowFormatting(object sender, Telerik.WinControls.UI.RowFormattingEventArgs e)
+        private void rgv_ulaganja_RowFormatting(object sender, Telerik.WinControls.UI.RowFormattingEventArgs e)
         {
 
 
@@ -652,7 +652,7 @@ namespace ValtaTor
         /// not reloaded while a poller refresh is running; if it still runs after 500 ms, the
         /// previous lines stay shown.
         /// </summary>
-        private void rgv_popisi_SelectionChanged(object sender, EventArgs e)
+        private void rgv_ulaganja_SelectionChanged(object sender, EventArgs e)
         {
             try
             {
@@ -700,7 +700,7 @@ namespace ValtaTor
             uviewer.Dispose();
         }
 
-        private void prelgedajNeispravneAdrese()
+        private void pregledajNeispravneAdrese()
         {
             PogresneAdreseViewer uviewer;
 
@@ -711,8 +711,8 @@ namespace ValtaTor
 
         protected void disposeCTLS()
         {
-            rgv_ulaganja.SelectionChanged -= rgv_popisi_SelectionChanged;
-            rgv_ulaganja.RowFormatting -= rgv_popisi_RowFormatting;
+            rgv_ulaganja.SelectionChanged -= rgv_ulaganja_SelectionChanged;
+            rgv_ulaganja.RowFormatting -= rgv_ulaganja_RowFormatting;
         }
 
         private delegate void refreshUpdateStatusDelg(string message);
@@ -785,7 +785,7 @@ namespace ValtaTor
 
         private void rmi_pregledNU_Click(object sender, EventArgs e)
         {
-            prelgedajNeispravneAdrese();
+            pregledajNeispravneAdrese();
         }
 
         private void InitializeComponent()

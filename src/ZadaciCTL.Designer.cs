@@ -166,7 +166,7 @@ namespace ValtaTor
 			lbl_NDartikala = new Label();
 			lbl_NDpikova = new Label();
 			lbl_NDmasa = new ValtaTor.FormattedLabel();
-			lbl_dokumetn = new Label();
+			lbl_dokument = new Label();
 			btn_akcije = new Telerik.WinControls.UI.RadDropDownButton();
 			rmi_pregledRucnog = new Telerik.WinControls.UI.RadMenuItem();
 			rmi_pregledSvih = new Telerik.WinControls.UI.RadMenuItem();
@@ -303,7 +303,7 @@ namespace ValtaTor
 			TLP_main.SetColumnSpan(TLPMO, 3);
 			TLP_main.Controls.Add(TLPTotal, 0, 10);
 			TLP_main.SetColumnSpan(TLPTotal, 3);
-			TLP_main.Controls.Add(lbl_dokumetn, 0, 11);
+			TLP_main.Controls.Add(lbl_dokument, 0, 11);
 			TLP_main.Controls.Add(btn_akcije, 1, 11);
 			TLP_main.Controls.Add(btn_aktiviraj, 2, 11);
 			TLP_main.Dock = DockStyle.Fill;
@@ -1180,12 +1180,12 @@ namespace ValtaTor
 			lbl_NDmasa.Name = "lbl_NDmasa";
 			lbl_NDmasa.Text = "0";
 			lbl_NDmasa.TextAlign = ContentAlignment.MiddleRight;
-			lbl_dokumetn.AutoEllipsis = true;
-			lbl_dokumetn.Dock = DockStyle.Fill;
-			lbl_dokumetn.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
-			lbl_dokumetn.Name = "lbl_dokumetn";
-			lbl_dokumetn.Text = "Nije odabrana porudžbina.";
-			lbl_dokumetn.TextAlign = ContentAlignment.MiddleLeft;
+			lbl_dokument.AutoEllipsis = true;
+			lbl_dokument.Dock = DockStyle.Fill;
+			lbl_dokument.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold);
+			lbl_dokument.Name = "lbl_dokument";
+			lbl_dokument.Text = "Nije odabrana porudžbina.";
+			lbl_dokument.TextAlign = ContentAlignment.MiddleLeft;
 			btn_akcije.Dock = DockStyle.Fill;
 			btn_akcije.Items.AddRange(new Telerik.WinControls.RadItem[] { rmi_pregledRucnog, rmi_pregledSvih });
 			btn_akcije.Name = "btn_akcije";

@@ -96,7 +96,7 @@ namespace ValtaTor
         private DataGridView dgvTotal;
         private Telerik.WinControls.UI.RadDropDownButton btn_akcije;
         private Telerik.WinControls.UI.RadButton btn_aktiviraj;
-        private Label lbl_dokumetn;
+        private Label lbl_dokument;
         private Label label7;
         private Label label1;
         private Label lbl_NDartikala;
@@ -425,7 +425,7 @@ namespace ValtaTor
                     //sada je potrebno zatu učitati izabranu porudžbinu
                     this.zadaci.ucitajPorudzbinu(porudzbinaZadatak.porudzbina);
                     // The header line shows the order number, customer number and customer group.
-                    this.lbl_dokumetn.Text = porudzbinaZadatak != null ? "Br.P.:" + porudzbinaZadatak.porudzbina.brojPorudzbine + " Br.K.:"+ porudzbinaZadatak.porudzbina.PorudzbineHederi.brojKupca + " Br.grp.K.:" + porudzbinaZadatak.porudzbina.PorudzbineHederi.grupaknj : "Nije odabrana porudžbina.";
+                    this.lbl_dokument.Text = porudzbinaZadatak != null ? "Br.P.:" + porudzbinaZadatak.porudzbina.brojPorudzbine + " Br.K.:"+ porudzbinaZadatak.porudzbina.PorudzbineHederi.brojKupca + " Br.grp.K.:" + porudzbinaZadatak.porudzbina.PorudzbineHederi.grupaknj : "Nije odabrana porudžbina.";
 
                     initContextMenus(porudzbinaZadatak.porudzbina);
 

@@ -20,13 +20,13 @@ namespace ValtaTor.Reports
 
         private void PogresneAdreseViewer_Load(object sender, EventArgs e)
         {
-            rv_pogreseAdrese.ServerReport.ReportServerUrl = new Uri(Preferences.SSRS_URL);
-            rv_pogreseAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new CustomReportCredentials(Preferences.SSRSUser, Preferences.SSRSPassword).NetworkCredentials;
-            rv_pogreseAdrese.ServerReport.ReportPath = "/MSW/MSWReports/PogresnoUlozeniArtikli";
-            rv_pogreseAdrese.ProcessingMode = Microsoft.Reporting.WinForms.ProcessingMode.Remote;
+            rv_pogresneAdrese.ServerReport.ReportServerUrl = new Uri(Preferences.SSRS_URL);
+            rv_pogresneAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new CustomReportCredentials(Preferences.SSRSUser, Preferences.SSRSPassword).NetworkCredentials;
+            rv_pogresneAdrese.ServerReport.ReportPath = "/MSW/MSWReports/PogresnoUlozeniArtikli";
+            rv_pogresneAdrese.ProcessingMode = Microsoft.Reporting.WinForms.ProcessingMode.Remote;
             // Refreshing comes last, so the report is fetched only after the address, credentials,
             // path and mode are all set.
-            rv_pogreseAdrese.RefreshReport();
+            rv_pogresneAdrese.RefreshReport();
         }
     }
 }

@@ -18,7 +18,7 @@ namespace ValtaTor.Reports
 {
     public class UniReportViewer : Form
     {        
-        private Microsoft.Reporting.WinForms.ReportViewer rv_pogreseAdrese;
+        private Microsoft.Reporting.WinForms.ReportViewer rv_izvestaj;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -38,15 +38,15 @@ namespace ValtaTor.Reports
         {
             // If SSRS_URL is null or not a valid URI, the Uri constructor throws and the exception
             // leaves the Load handler, so no report is shown.
-            rv_pogreseAdrese.ServerReport.ReportServerUrl = new Uri(DM.Preferences.SSRS_URL);            
+            rv_izvestaj.ServerReport.ReportServerUrl = new Uri(DM.Preferences.SSRS_URL);            
             Text = title;
-            rv_pogreseAdrese.ServerReport.ReportServerCredentials.NetworkCredentials = new MSWReports.AAA.CustomReportCredentials(DM.Preferences.SSRSUser, DM.Preferences.SSRSPassword).NetworkCredentials;
-            rv_pogreseAdrese.ServerReport.ReportPath = reportPath;
+            rv_izvestaj.ServerReport.ReportServerCredentials.NetworkCredentials = new MSWReports.AAA.CustomReportCredentials(DM.Preferences.SSRSUser, DM.Preferences.SSRSPassword).NetworkCredentials;
+            rv_izvestaj.ServerReport.ReportPath = reportPath;
             // In remote mode the server renders the report, and the local data source added in
             // InitializeComponent plays no part.
-            rv_pogreseAdrese.ProcessingMode = Microsoft.Reporting.WinForms.ProcessingMode.Remote;
+            rv_izvestaj.ProcessingMode = Microsoft.Reporting.WinForms.ProcessingMode.Remote;
             // Processing starts only here, after the URL, credentials, path and mode are all set.
-            rv_pogreseAdrese.RefreshReport();
+            rv_izvestaj.RefreshReport();
         }
 
         protected override void Dispose(bool disposing)
@@ -61,25 +61,25 @@ namespace ValtaTor.Reports
         private void InitializeComponent()
         {
             Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
-            this.rv_pogreseAdrese = new Microsoft.Reporting.WinForms.ReportViewer();
+            this.rv_izvestaj = new Microsoft.Reporting.WinForms.ReportViewer();
             this.SuspendLayout();
             // 
-            // rv_pogreseAdrese
+            // rv_izvestaj
             // 
-            this.rv_pogreseAdrese.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
+            this.rv_izvestaj.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom
                 | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            this.rv_pogreseAdrese.LocalReport.DataSources.Add(reportDataSource1);
-            this.rv_pogreseAdrese.Location = new System.Drawing.Point(12, 12);
-            this.rv_pogreseAdrese.Name = "rv_ulaganja";
-            this.rv_pogreseAdrese.Size = new System.Drawing.Size(717, 506);
-            this.rv_pogreseAdrese.TabIndex = 0;
+            this.rv_izvestaj.LocalReport.DataSources.Add(reportDataSource1);
+            this.rv_izvestaj.Location = new System.Drawing.Point(12, 12);
+            this.rv_izvestaj.Name = "rv_ulaganja";
+            this.rv_izvestaj.Size = new System.Drawing.Size(717, 506);
+            this.rv_izvestaj.TabIndex = 0;
             // 
             // UniReportViewer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(741, 530);
-            this.Controls.Add(this.rv_pogreseAdrese);
+            this.Controls.Add(this.rv_izvestaj);
             this.Name = "UniReportViewer";
             this.Text = "UniReportViewer";
             this.Load += new System.EventHandler(this.UniReportViewer_Load);

@@ -63,7 +63,7 @@ namespace ValtaTor.Tests
             Db.Reset();
             GlavniProzor prozor = Ui.Run(() => { GlavniProzor p = new GlavniProzor(); p.Show(); return p; });
             OdrzavanjeCTL odrzavanje = Ui.Run(() => Ui.Sve<OdrzavanjeCTL>(prozor).Single());
-            string neisporuceno = Izvestaj("UniReportViewer", () => Ui.MouseUp(odrzavanje, "tl_nesiporuceno_MouseUp"), "Neisp. Roba");
+            string neisporuceno = Izvestaj("UniReportViewer", () => Ui.MouseUp(odrzavanje, "tl_neisporuceno_MouseUp"), "Neisp. Roba");
             Assert.Contains("Report: /MSW/MSWReports/NeisporucenaRoba", neisporuceno);
             Assert.Contains("PromeneAdresa", Izvestaj("UniReportViewer", () => Ui.MouseUp(odrzavanje, "tl_promeneAdresa_MouseUp"), "Promene Adresa"));
             Ui.Run(() => prozor.Close());

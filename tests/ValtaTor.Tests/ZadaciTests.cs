@@ -63,7 +63,7 @@ namespace ValtaTor.Tests
         public void SelectingAnOrderSplitsItsLinesByWarehouseAndWeight()
         {
             ZadaciCTL ctl = Otvori();
-            Assert.Equal("Br.P.:P-1 Br.K.:K-1 Br.grp.K.:G1", Zbir(ctl, "lbl_dokumetn"));
+            Assert.Equal("Br.P.:P-1 Br.K.:K-1 Br.grp.K.:G1", Zbir(ctl, "lbl_dokument"));
             Assert.Equal(new[] { "A1 1 10 1.50", "A2 1 5 0.50" }, Slot(ctl, "dgv_M1mStanice"));
             Assert.Equal(new[] { "A1 1 2 12.00" }, Slot(ctl, "dgv_M1vStanice"));
             Assert.Equal(new[] { "B1 1 1 20.00" }, Slot(ctl, "dgv_M2sStanice"));
