@@ -251,7 +251,7 @@ namespace ValtaTor
 			dgv_M1mStanice.Dispose();
 		}
 
-		public void Dispose()
+		public new void Dispose()
 		{
 			// The disposing field guards against running twice, since Dispose(bool) and Dispose()
 			// call each other here.
